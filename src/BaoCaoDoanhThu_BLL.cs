@@ -8,12 +8,12 @@ namespace BLL
         ConnectDataBase DB = new ConnectDataBase();
         public DataTable DoanhThuLoaiPhong(int thang, int nam)
         {
-            string sqlQuery = "select CHITIETHOADON.TenLoaiPhong,SUM(HOADON.TongTien) AS DoanhThu, (convert(numeric(5,2),count(CHITIETHOADON.TenLoaiPhong))/(Select convert(numeric(5,2),count(CHITIETHOADON.TenLoaiPhong)) from CHITIETHOADON)) * 100 AS TILE FROM HOADON JOIN CHITIETHOADON ON HOADON.MaHoaDon = CHITIETHOADON.MaHoaDon WHERE MONTH(HOADON.NgayThanhToan) = '" + thang + "' AND YEAR(HOADON.NgayThanhToan) = '" + nam + "' GROUP BY TenLoaiPhong";
+            string sqlQuery = "select CHITIETHOADON.TenLoaiPhong,SUM(CHITIETHOADON.TienPhong) AS DoanhThu, (convert(numeric(10,2),count(CHITIETHOADON.TenLoaiPhong))/convert(numeric(10,2),SUM(count(CHITIETHOADON.TenLoaiPhong)) OVER ())) * 100 AS TILE FROM HOADON JOIN CHITIETHOADON ON HOADON.MaHoaDon = CHITIETHOADON.MaHoaDon WHERE MONTH(HOADON.NgayThanhToan) = '" + thang + "' AND YEAR(HOADON.NgayThanhToan) = '" + nam + "' GROUP BY TenLoaiPhong";
             return DB.LayBangSQL(sqlQuery);
         }
         public DataTable DoanhThuLoaiPhongRP()
         {
-            string sqlQuery = "select CHITIETHOADON.TenLoaiPhong as TenLoaiPhong,SUM(HOADON.TongTien) AS DoanhThu,(convert(numeric(5,2),count(CHITIETHOADON.TenLoaiPhong))/(Select convert(numeric(5,2),count(CHITIETHOADON.TenLoaiPhong)) from CHITIETHOADON)) * 100 AS TILE FROM HOADON JOIN CHITIETHOADON ON HOADON.MaHoaDon = CHITIETHOADON.MaHoaDon GROUP BY TenLoaiPhong";
+            string sqlQuery = "select CHITIETHOADON.TenLoaiPhong as TenLoaiPhong,SUM(CHITIETHOADON.TienPhong) AS DoanhThu,(convert(numeric(10,2),count(CHITIETHOADON.TenLoaiPhong))/(Select convert(numeric(10,2),count(CHITIETHOADON.TenLoaiPhong)) from CHITIETHOADON)) * 100 AS TILE FROM HOADON JOIN CHITIETHOADON ON HOADON.MaHoaDon = CHITIETHOADON.MaHoaDon GROUP BY TenLoaiPhong";
             return DB.LayBangSQL(sqlQuery);
         }
         public DataTable GetThang_Nam(int thang, int nam)

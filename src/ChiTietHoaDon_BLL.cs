@@ -1,6 +1,7 @@
 using DAL;
 using DTO;
 using System.Data;
+using System.Globalization;
 
 namespace BLL
 {
@@ -9,7 +10,7 @@ namespace BLL
         ConnectDataBase DB = new ConnectDataBase();
         public bool ThemChiTietHoaDon(ChiTietHoaDon_DTO cthd)
         {
-            string sqlQuery = "insert into CHITIETHOADON values('" + Utilities.SqlText(cthd.MaHoaDon) + "','" + Utilities.SqlText(cthd.MaPhong) + "','" + Utilities.SqlText(cthd.TenLoaiPhong) + "','" + cthd.SoNgay + "','" + cthd.TienPhong + "','" + cthd.DonGia + "')";
+            string sqlQuery = "insert into CHITIETHOADON values('" + Utilities.SqlText(cthd.MaHoaDon) + "','" + Utilities.SqlText(cthd.MaPhong) + "',N'" + Utilities.SqlText(cthd.TenLoaiPhong) + "','" + cthd.SoNgay + "','" + cthd.TienPhong.ToString(CultureInfo.InvariantCulture) + "','" + cthd.DonGia.ToString(CultureInfo.InvariantCulture) + "')";
             if (DB.ThucThiSQL(sqlQuery))
             {
                 return true;

@@ -1,6 +1,7 @@
 using DAL;
 using DTO;
 using System.Data;
+using System.Globalization;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 
@@ -22,7 +23,7 @@ namespace BLL
 
         public bool ThemHoaDon(HoaDon_DTO hd)
         {
-            string sqlQuery = "insert into HOADON values('" + Utilities.SqlText(hd.MaHoaDon) + "','" + Utilities.SqlText(hd.NgayThanhToan) + "','" + hd.TongTien + "','" + Utilities.SqlText(hd.MaPD) + "','"+Utilities.SqlText(hd.MaKH)+"')";
+            string sqlQuery = "insert into HOADON values('" + Utilities.SqlText(hd.MaHoaDon) + "','" + Utilities.SqlText(hd.NgayThanhToan) + "','" + hd.TongTien.ToString(CultureInfo.InvariantCulture) + "','" + Utilities.SqlText(hd.MaPD) + "','"+Utilities.SqlText(hd.MaKH)+"')";
             if (DB.ThucThiSQL(sqlQuery))
             {
                 return true;

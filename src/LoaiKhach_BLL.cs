@@ -23,7 +23,7 @@ namespace BLL
 
         public bool ThemLoaiKhach(LoaiKhach_DTO lk)
         {
-            string sqlQuery = "insert into LOAIKHACH values('" + Utilities.SqlText(lk.MaLoaiKhach) + "','" + Utilities.SqlText(lk.TenLoaiKhach) + "','" + Utilities.SqlText(lk.GhiChu) + "')";
+            string sqlQuery = "insert into LOAIKHACH values('" + Utilities.SqlText(lk.MaLoaiKhach) + "',N'" + Utilities.SqlText(lk.TenLoaiKhach) + "',N'" + Utilities.SqlText(lk.GhiChu) + "')";
             if (DB.ThucThiSQL(sqlQuery))
             {
                 return true;

@@ -1,6 +1,7 @@
 using DAL;
 using DTO;
 using System.Data;
+using System.Globalization;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 
@@ -31,7 +32,7 @@ namespace BLL
 
         public bool ThemLoaiPhong(LoaiPhong_DTO lph)
         {
-            string sqlQuery = "insert into LOAIPHONG values('" + Utilities.SqlText(lph.MaLoaiPhong) + "','" + Utilities.SqlText(lph.TenLoaiPhong) + "','"+lph.DonGia+"','"+lph.KhachToiDa+"')";
+            string sqlQuery = "insert into LOAIPHONG values('" + Utilities.SqlText(lph.MaLoaiPhong) + "',N'" + Utilities.SqlText(lph.TenLoaiPhong) + "','"+lph.DonGia.ToString(CultureInfo.InvariantCulture)+"','"+lph.KhachToiDa+"')";
             if (DB.ThucThiSQL(sqlQuery))
             {
                 return true;
@@ -42,7 +43,7 @@ namespace BLL
         public bool SuaLoaiPhong(LoaiPhong_DTO lph)
         {
             string sqlQuery = "UPDATE LOAIPHONG SET TenLoaiPhong=N'{0}', DonGia='{1}', KhachToiDa='{2}' WHERE MaLoaiPhong='{3}'";
-            sqlQuery = string.Format(sqlQuery, Utilities.SqlText(lph.TenLoaiPhong), lph.DonGia, lph.KhachToiDa ,Utilities.SqlText(lph.MaLoaiPhong));
+            sqlQuery = string.Format(CultureInfo.InvariantCulture, sqlQuery, Utilities.SqlText(lph.TenLoaiPhong), lph.DonGia, lph.KhachToiDa ,Utilities.SqlText(lph.MaLoaiPhong));
             if (DB.ThucThiSQL(sqlQuery))
             {
                 XtraMessageBox.Show("Sửa loại phòng thành công !", "Thông tin", MessageBoxButtons.OK, MessageBoxIcon.Information);

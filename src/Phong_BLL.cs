@@ -22,7 +22,7 @@ namespace BLL
 
         public bool ThemPhong(Phong_DTO ph)
         {
-            string sqlQuery = "insert into PHONG values('" + Utilities.SqlText(ph.MaPhong) + "','" + Utilities.SqlText(ph.TenPhong) + "','" + Utilities.SqlText(ph.MaLoaiPhong) + "','" + ph.TinhTrangPhong + "','" + Utilities.SqlText(ph.GhiChu) + "')";
+            string sqlQuery = "insert into PHONG values('" + Utilities.SqlText(ph.MaPhong) + "',N'" + Utilities.SqlText(ph.TenPhong) + "','" + Utilities.SqlText(ph.MaLoaiPhong) + "','" + ph.TinhTrangPhong + "',N'" + Utilities.SqlText(ph.GhiChu) + "')";
             if (DB.ThucThiSQL(sqlQuery))
             {
                 return true;
@@ -32,7 +32,7 @@ namespace BLL
 
         public bool SuaPhong(Phong_DTO ph)
         {
-            string sqlQuery = "UPDATE PHONG SET TenPhong=N'{0}', MaLoaiPhong='{1}', TinhTrangPhong='{2}', GhiChu='{3}' WHERE MaPhong='{4}'";
+            string sqlQuery = "UPDATE PHONG SET TenPhong=N'{0}', MaLoaiPhong='{1}', TinhTrangPhong='{2}', GhiChu=N'{3}' WHERE MaPhong='{4}'";
             sqlQuery = string.Format(sqlQuery, Utilities.SqlText(ph.TenPhong), Utilities.SqlText(ph.MaLoaiPhong), ph.TinhTrangPhong, Utilities.SqlText(ph.GhiChu), Utilities.SqlText(ph.MaPhong));
             if (DB.ThucThiSQL(sqlQuery))
             {

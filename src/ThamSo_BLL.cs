@@ -1,6 +1,7 @@
 using DAL;
 using DTO;
 using System.Data;
+using System.Globalization;
 
 namespace BLL
 {
@@ -28,7 +29,7 @@ namespace BLL
         public bool UpdateQuyDinh(ThamSo_DTO ts)
         {
             string sqlQuery = "UPDATE BANGTHAMSO SET PhuThu='{0}', HeSo='{1}' WHERE ID='1'";
-            sqlQuery = string.Format(sqlQuery, ts.PhuThu, ts.HeSo);
+            sqlQuery = string.Format(CultureInfo.InvariantCulture, sqlQuery, ts.PhuThu, ts.HeSo);
             if (DB.ThucThiSQL(sqlQuery))
             {
                 return true;

@@ -19,9 +19,10 @@ namespace tests
             Assert.Equal(new[] { "LP0001", "LP0002" }, TroGiup.Cot(bll.LayDanhSachLoaiPhong(), "MaLoaiPhong"));
             Assert.Equal("Phòng đôi", bll.LayPhong_LoaiPhongByID("P0002").Rows[0]["TenLoaiPhong"]);
             Assert.Equal("LP0003", bll.NextID());
-            Assert.True(bll.ThemLoaiPhong(new LoaiPhong_DTO { MaLoaiPhong = "LP0003", TenLoaiPhong = "VIP", DonGia = 900000, KhachToiDa = 4 }));
-            Assert.True(TroGiup.DongThongBao(() => bll.SuaLoaiPhong(new LoaiPhong_DTO { MaLoaiPhong = "LP0003", TenLoaiPhong = "Gia đình", DonGia = 800000, KhachToiDa = 5 })));
-            Assert.Equal(new object[] { "LP0003", "Gia đình", 800000.0, 5 }, bll.GetLoaiPhongByID("LP0003").Rows[0].ItemArray);
+            Assert.True(bll.ThemLoaiPhong(new LoaiPhong_DTO { MaLoaiPhong = "LP0003", TenLoaiPhong = "VIP", DonGia = 900000.5f, KhachToiDa = 4 }));
+            Assert.Equal(900000.5, bll.GetLoaiPhongByID("LP0003").Rows[0]["DonGia"]);
+            Assert.True(TroGiup.DongThongBao(() => bll.SuaLoaiPhong(new LoaiPhong_DTO { MaLoaiPhong = "LP0003", TenLoaiPhong = "Gia đình", DonGia = 800000.5f, KhachToiDa = 5 })));
+            Assert.Equal(new object[] { "LP0003", "Gia đình", 800000.5, 5 }, bll.GetLoaiPhongByID("LP0003").Rows[0].ItemArray);
             Assert.True(TroGiup.DongThongBao(() => bll.XoaLoaiPhong("LP0003")));
             Assert.False(bll.KiemTra("LP0003"));
             Assert.True(bll.KiemTra("LP0002"));

@@ -57,10 +57,10 @@ namespace tests
             TroGiup.LapHoaDon();
             Assert.True(bll.KiemTra("HD0001"));
             Assert.Equal("HD0002", bll.NextID());
-            Assert.Equal(new object[] { "HD0001", "Lê Văn Cường", "Đà Nẵng", 2400000.0 }, bll.getListHDReport2("HD0001").Rows[0].ItemArray);
+            Assert.Equal(new object[] { "HD0001", "Lê Văn Cường", "Đà Nẵng", 800000.5 }, bll.getListHDReport2("HD0001").Rows[0].ItemArray);
             DataTable chiTiet = new ChiTietHoaDon_BLL().getListHDReport("HD0001");
             Assert.Equal(new[] { "P0001", "P0002" }, TroGiup.Cot(chiTiet, "MaPhong"));
-            Assert.Equal(new object[] { "P0002", "102", 3, 1500000.0, 500000.0 }, chiTiet.Rows[1].ItemArray);
+            Assert.Equal(new object[] { "P0001", "101", 1, 300000.5, 300000.0 }, chiTiet.Rows[0].ItemArray);
         }
 
         [Fact]
@@ -79,15 +79,20 @@ namespace tests
         {
             TroGiup.DatPhong("checkout");
             TroGiup.LapHoaDon();
+            // hóa đơn tháng 10 cho P0001: tính vào cả năm, không vào tháng 11
+            Assert.True(new HoaDon_BLL().ThemHoaDon(new HoaDon_DTO { MaHoaDon = "HD0002", NgayThanhToan = "2026-10-05", TongTien = 300000, MaPD = "PD0001", MaKH = "KH0001" }));
+            Assert.True(new ChiTietHoaDon_BLL().ThemChiTietHoaDon(new ChiTietHoaDon_DTO { MaHoaDon = "HD0002", MaPhong = "P0001", TenLoaiPhong = "Phòng đơn", SoNgay = 1, TienPhong = 300000, DonGia = 300000 }));
             BaoCaoDoanhThu_BLL bll = new BaoCaoDoanhThu_BLL();
-            foreach (DataTable TB in new[] { bll.DoanhThuLoaiPhong(11, 2026), bll.DoanhThuLoaiPhongRP() })
-            {
-                Assert.Equal(new[] { "Phòng đôi", "Phòng đơn" }, TroGiup.Cot(TB, "TenLoaiPhong"));
-                Assert.Equal(new object[] { "Phòng đôi", 2400000.0, 50.0 }, TB.Rows[0].ItemArray);
-            }
-            DataRow thang = bll.GetThang_Nam(11, 2026).Rows[0];
-            Assert.Equal(11, Convert.ToInt32(thang["Thang"]));
-            Assert.Equal(2026, Convert.ToInt32(thang["Nam"]));
+            DataTable thang = bll.DoanhThuLoaiPhong(11, 2026);
+            Assert.Equal(new object[] { "Phòng đôi", 500000.0, 50.0 }, thang.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "Phòng đơn", 300000.5, 50.0 }, thang.Rows[1].ItemArray);
+            DataTable tatCa = bll.DoanhThuLoaiPhongRP();
+            Assert.Equal(new[] { "Phòng đôi", "Phòng đơn" }, TroGiup.Cot(tatCa, "TenLoaiPhong"));
+            Assert.Equal(600000.5, tatCa.Rows[1]["DoanhThu"]);
+            Assert.Equal(200.0 / 3, (double)tatCa.Rows[1]["TILE"], 6);
+            DataRow thangNam = bll.GetThang_Nam(11, 2026).Rows[0];
+            Assert.Equal(11, Convert.ToInt32(thangNam["Thang"]));
+            Assert.Equal(2026, Convert.ToInt32(thangNam["Nam"]));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -14,9 +15,11 @@ namespace tests
 {
     static class TroGiup
     {
-        // CSDL mới từ DAL/QLKS.sql, với hai loại phòng, hai phòng trống, một loại khách, một khách hàng
+        // CSDL mới từ DAL/QLKS.sql, với hai loại phòng, hai phòng trống, một loại khách, một khách hàng;
+        // chạy như trên máy tiếng Việt, có dấu phẩy thập phân
         public static void TaoCSDL()
         {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("vi-VN");
             File.Delete("QLKS_test.db");
             Assert.True(new ConnectDataBase().ThucThiSQL(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QLKS.sql"))));
             LoaiPhong_BLL loaiPhong = new LoaiPhong_BLL();
@@ -42,10 +45,10 @@ namespace tests
         // hóa đơn HD0001 ngày 2026-11-05 cho phiếu PD0001: P0001 (Phòng đơn) và P0002 (Phòng đôi)
         public static void LapHoaDon()
         {
-            Assert.True(new HoaDon_BLL().ThemHoaDon(new HoaDon_DTO { MaHoaDon = "HD0001", NgayThanhToan = "2026-11-05", TongTien = 2400000, MaPD = "PD0001", MaKH = "KH0001" }));
+            Assert.True(new HoaDon_BLL().ThemHoaDon(new HoaDon_DTO { MaHoaDon = "HD0001", NgayThanhToan = "2026-11-05", TongTien = 800000.5f, MaPD = "PD0001", MaKH = "KH0001" }));
             ChiTietHoaDon_BLL cthd = new ChiTietHoaDon_BLL();
-            Assert.True(cthd.ThemChiTietHoaDon(new ChiTietHoaDon_DTO { MaHoaDon = "HD0001", MaPhong = "P0001", TenLoaiPhong = "Phòng đơn", SoNgay = 3, TienPhong = 900000, DonGia = 300000 }));
-            Assert.True(cthd.ThemChiTietHoaDon(new ChiTietHoaDon_DTO { MaHoaDon = "HD0001", MaPhong = "P0002", TenLoaiPhong = "Phòng đôi", SoNgay = 3, TienPhong = 1500000, DonGia = 500000 }));
+            Assert.True(cthd.ThemChiTietHoaDon(new ChiTietHoaDon_DTO { MaHoaDon = "HD0001", MaPhong = "P0001", TenLoaiPhong = "Phòng đơn", SoNgay = 1, TienPhong = 300000.5f, DonGia = 300000 }));
+            Assert.True(cthd.ThemChiTietHoaDon(new ChiTietHoaDon_DTO { MaHoaDon = "HD0001", MaPhong = "P0002", TenLoaiPhong = "Phòng đôi", SoNgay = 1, TienPhong = 500000, DonGia = 500000 }));
         }
 
         // Sửa, xóa mở hộp thông báo: một Timer của WinForms đóng nó
