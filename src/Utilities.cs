@@ -5,18 +5,18 @@ namespace BLL
 {
     class Utilities
     {
-        public static string NextID(string lastID, string prefixID, int lengthNumerID = 4)
+        public static string NextID(string lastID, string prefixID, int lengthNumberID = 4)
         {
             if (lastID == "" || lastID == null) {
-                lastID = prefixID + new string('0', lengthNumerID);
+                lastID = prefixID + new string('0', lengthNumberID);
             } 
             int nextID = int.Parse(lastID.Remove(0, prefixID.Length)) + 1;
             string strNumber = "";
-            for (int i = 1;  i <= lengthNumerID; i++)
+            for (int i = 1;  i <= lengthNumberID; i++)
             {
                 if (nextID < Math.Pow(10, i))
                 {
-                    for (int j = 1; j <= lengthNumerID - i; j++)
+                    for (int j = 1; j <= lengthNumberID - i; j++)
                     {
                         strNumber += "0";
                     }
